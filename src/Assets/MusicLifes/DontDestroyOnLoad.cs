@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DontDestroyOnLoad : MonoBehaviour
+{
+    public void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
+}
