@@ -1,5 +1,4 @@
-// Plain stand-in for the Unity engine, written from the calls of MusicLifes' scripts: the frame step a host calls,
-// coroutines, time, input and a plain physics step. Nothing is drawn and no sound is made.
+// Plain stand-in for the Unity engine, written from the scripts' calls: frame step, coroutines, time, input, physics.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -25,7 +24,6 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static int frame;
 
-        // A new run of the game: no objects, no waits, no keys.
         public static void Reset()
         {
             GameObject.all.Clear();
@@ -62,7 +60,6 @@ namespace UnityEngine
             Broadcast("LateUpdate");
             Input.down.Clear();
             GameObject.all.RemoveAll(g => Within(g.transform, t => doomed.Contains(t.gameObject)));
-            doomed.ForEach(g => g.transform.parent?.children.Remove(g.transform));
             doomed.Clear();
             SceneManager.Load();
             routines.RemoveAll(r => !GameObject.all.Contains(r.owner.gameObject));
@@ -73,7 +70,7 @@ namespace UnityEngine
             return transform != null && (test(transform) || Within(transform.parent, test));
         }
 
-        // Start comes once, before a behaviour's first other message; all only to enabled behaviours on active objects.
+        // Only to enabled behaviours on active objects; Start once, before the others.
         static void Broadcast(string message)
         {
             foreach (MonoBehaviour behaviour in GameObject.all.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>()))
@@ -86,7 +83,7 @@ namespace UnityEngine
             }
         }
 
-        // Runs a coroutine to its next yield: null waits one frame, WaitForSeconds that much scaled time.
+        // To the next yield: null waits one frame, WaitForSeconds that much scaled time.
         internal static void Resume(Routine routine)
         {
             routines.Remove(routine);
@@ -112,7 +109,7 @@ namespace UnityEngine
                 if (agent.enabled && agent.destination is Vector3 destination)
                 {
                     Vector3 way = destination - agent.transform.position;
-                    agent.transform.position += way * Math.Min(1, agent.speed * step / Math.Max(way.magnitude, 1e-6f));
+                    agent.transform.position += way * Math.Min(1, agent.speed * step / way.magnitude);
                 }
             }
             Collider[] colliders = active.SelectMany(g => g.GetComponents<Collider>()).ToArray();
@@ -149,7 +146,7 @@ namespace UnityEngine
         K
     }
 
-    // Keys by their lower-case names; the host presses and releases them.
+    // Keys by lower-case name, pressed and released by the host.
     public static class Input
     {
         internal static readonly HashSet<string> held = new HashSet<string>();
@@ -220,25 +217,13 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     }
 
+    // Angles in degrees: the scripts turn only about y, where rotations add.
     public struct Quaternion
     {
-        public float x, y, z, w;
+        public float x, y, z;
 
-        public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
+        public static Quaternion Euler(float x, float y, float z) => new Quaternion { x = x, y = y, z = z };
 
-        // Degrees about z, then x, then y.
-        public static Quaternion Euler(float x, float y, float z) => About(0, 1, 0, y) * About(1, 0, 0, x) * About(0, 0, 1, z);
-
-        static Quaternion About(float ax, float ay, float az, float degrees)
-        {
-            float sin = (float)Math.Sin(degrees * Math.PI / 360);
-            return new Quaternion(ax * sin, ay * sin, az * sin, (float)Math.Cos(degrees * Math.PI / 360));
-        }
-
-        public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
-            a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
-            a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
-            a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
-            a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        public static Quaternion operator *(Quaternion a, Quaternion b) => Euler(a.x + b.x, a.y + b.y, a.z + b.z);
     }
 }

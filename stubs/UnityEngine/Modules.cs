@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine, written from the calls of MusicLifes' scripts: scenes, UI text and navigation.
+// Plain stand-in for the Unity engine, written from the scripts' calls: scenes, UI text, navigation.
 using System;
 using System.Collections.Generic;
 
@@ -9,7 +9,7 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    // The host registers each scene's layout by name; a load takes effect at the end of the frame.
+    // The host registers scene layouts by name; loads happen at the end of the frame.
     public static class SceneManager
     {
         static readonly Dictionary<string, Action> layouts = new Dictionary<string, Action>();
@@ -55,7 +55,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.AI
 {
-    // Walks straight toward its destination at its speed in the physics step.
+    // Walks straight to its destination in the physics step.
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;

@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine, written from the calls of MusicLifes' scripts: objects and components.
+// Plain stand-in for the Unity engine, written from the scripts' calls: objects and components.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
