@@ -62,8 +62,8 @@ public static class Game
             Vector3 position = character.transform.position;
             screen += string.Format(CultureInfo.InvariantCulture, " at ({0:0.0}, {1:0.0})", position.x, position.z) + ", lives " + Heal.characteLifes + ", " + GameObject.Find("BugsText").GetComponent<Text>().text
                 + ", wave " + GameObject.Find("SonicWave").GetComponent<Light>().range.ToString("0.0", CultureInfo.InvariantCulture)
-                + (SonicWave.detectionWave ? ", detection on" : "");
-            screen += ", ui " + string.Join(" ", GameObject.Find("MainCharacterUI").GetComponent<Animator>().triggers);
+                + (SonicWave.detectionWave ? ", detection on" : "")
+                + ", ui " + string.Join(" ", GameObject.Find("MainCharacterUI").GetComponent<Animator>().triggers);
         }
         GameObject panel = GameObject.Find("Pause")?.transform.GetChild(0).gameObject;
         GameObject bar = GameObject.Find("ProgressBar")?.transform.GetChild(0).gameObject;
@@ -72,5 +72,4 @@ public static class Game
             + (bar?.activeSelf == true ? ", loading " + bar.transform.GetChild(2).GetComponent<Text>().text : "")
             + ", music " + string.Join(" ", Enumerable.Range(0, tracks.Length).Where(i => tracks[i].isPlaying).Select(i => "track " + i));
     }
-
 }

@@ -77,7 +77,7 @@ namespace UnityEngine
             {
                 if (behaviour.enabled && behaviour.gameObject.activeInHierarchy && (message != "Start" || !behaviour.started))
                 {
-                    behaviour.started = true;
+                    behaviour.started |= message == "Start";
                     Send(behaviour, message);
                 }
             }

@@ -36,7 +36,7 @@ namespace UnityEngine
             all.Add(this);
         }
 
-        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => !Engine.Within(transform, t => !t.gameObject.activeSelf);
 
         public T AddComponent<T>() where T : Component, new()
         {
