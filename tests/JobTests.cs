@@ -42,7 +42,9 @@ public class JobTests
         Game.Run("d 0.5");
         Assert.Equal(Quaternion.Euler(0, 0, 0), character.rotation);
         Assert.True(character.position.x > 1);
-        Assert.True(character.GetComponent<Animator>().floats.ContainsKey("Moving"));
+        Input.Press("a");
+        Engine.Frame();
+        Assert.Equal(1, character.GetComponent<Animator>().floats["Moving"]);
     }
 
     [Fact]

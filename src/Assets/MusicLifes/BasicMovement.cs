@@ -33,7 +33,10 @@ public class BasicMovement : MonoBehaviour
     public void FixedUpdate()
     {
         Move();
-        
+    }
+
+    void Update()
+    {
         TurnAroundWithoutRigidbody();
     }
 
@@ -43,8 +46,7 @@ public class BasicMovement : MonoBehaviour
 
         rigidbodyComponent.AddForce(basicMovement * forcePower);
         
-        animatorController.SetFloat(animator_Moving, Input.GetAxisRaw("Horizontal"));
-        animatorController.SetFloat(animator_Moving, Input.GetAxisRaw("Vertical"));
+        animatorController.SetFloat(animator_Moving, basicMovement.magnitude);
     }
 
     private void TurnAroundWithoutRigidbody()
