@@ -60,7 +60,7 @@ public static class Game
         if (character != null)
         {
             Vector3 position = character.transform.position;
-            screen += string.Format(CultureInfo.InvariantCulture, " at ({0:0.0}, {1:0.0})", position.x, position.z) + ", lives " + Heal.characteLifes + ", " + GameObject.Find("BugsText").GetComponent<Text>().text
+            screen += string.Format(CultureInfo.InvariantCulture, " at ({0:0.0}, {1:0.0})", position.x, position.z) + ", lives " + Heal.characterLifes + ", " + GameObject.Find("BugsText").GetComponent<Text>().text
                 + ", wave " + GameObject.Find("SonicWave").GetComponent<Light>().range.ToString("0.0", CultureInfo.InvariantCulture)
                 + (SonicWave.detectionWave ? ", detection on" : "")
                 + ", ui " + string.Join(" ", GameObject.Find("MainCharacterUI").GetComponent<Animator>().triggers);

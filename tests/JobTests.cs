@@ -110,11 +110,11 @@ public class JobTests
         Game.Run("wait 5");
         Assert.True(enemy.transform.position.z > -11);
         Game.Run("wait 5");
-        Assert.Equal(2, Heal.characteLifes);
+        Assert.Equal(2, Heal.characterLifes);
         Assert.False(enemy.GetComponent<NavMeshAgent>().enabled || enemy.GetComponent<Enemy1>().enabled);
         Assert.Contains("Idle", enemy.GetComponent<Animator>().triggers);
         enemy.GetComponent<Enemy1>().OnTriggerEnter(character.GetComponent<Collider>());
-        Assert.Equal(2, Heal.characteLifes);
+        Assert.Equal(2, Heal.characterLifes);
     }
 
     [Fact]
@@ -136,7 +136,7 @@ public class JobTests
     public void LosingTheLastLifeIsGameOverInsteadOfAReload()
     {
         Transform character = Play();
-        Heal.characteLifes = 1;
+        Heal.characterLifes = 1;
         Game.Run("wait 13");
         Assert.Contains("GameOver", UiTriggers());
         Assert.Same(character, GameObject.FindGameObjectWithTag("MainCharacter").transform);
@@ -180,7 +180,7 @@ public class JobTests
     [Fact]
     public void MainMenuResetsTheRunAndItsButtonsWork()
     {
-        Heal.characteLifes = 0;
+        Heal.characterLifes = 0;
         BugsEaten.bugsEaten = 4;
         AudioSource[] tracks = Find("Music").GetComponents<AudioSource>();
         Assert.True(tracks[0].isPlaying);
@@ -189,7 +189,7 @@ public class JobTests
         Game.Run("click Menu Credits");
         Assert.Equal("Credits", Scene());
         Game.Run("click Menu MainMenuScene");
-        Assert.Equal(3, Heal.characteLifes);
+        Assert.Equal(3, Heal.characterLifes);
         Assert.Equal(0, BugsEaten.bugsEaten);
         Assert.Same(tracks[1], Find("Music").GetComponents<AudioSource>()[1]);
         Game.Run("click Menu QuitGame");

@@ -10,7 +10,7 @@ public class CharacterLifes : MonoBehaviour
 
         if (currentScene.name == "MainMenu")
         {
-            Heal.characteLifes = 3;
+            Heal.characterLifes = 3;
             BugsEaten.bugsEaten = 0;
         }
     }

@@ -14,7 +14,7 @@ public class Heal : MonoBehaviour
     public GameObject ghost;
 
     public float slideDelay = 5;
-    public static int characteLifes;
+    public static int characterLifes;
 
 
     // Start is called before the first frame update
@@ -28,7 +28,7 @@ public class Heal : MonoBehaviour
 
         rigidbodyComponent = GetComponent<Rigidbody>();
 
-        Debug.Log(characteLifes);
+        Debug.Log(characterLifes);
     }
 
     // Update is called once per frame
@@ -59,10 +59,10 @@ public class Heal : MonoBehaviour
         isDead = true;
         animatorController.SetTrigger(animator_Death);
         GetComponent<BasicMovement>().enabled = false;
-        characteLifes--;
+        characterLifes--;
         GameObject.Find("MainCharacterUI").GetComponent<MainCharacterPrint>().DeleteLifeSprite();
 
-        if(characteLifes == 0)
+        if(characterLifes == 0)
         {
             StartCoroutine(GameOverAnimation());
         }

@@ -17,7 +17,7 @@ public class MainCharacterPrint : MonoBehaviour
         animatorController = GetComponent<Animator>();
         healPointsAvatar = transform.GetChild(1).GetChild(1).gameObject;
 
-        for(int i = 0; i < Heal.characteLifes; i++)
+        for(int i = 0; i < Heal.characterLifes; i++)
         {
             healPointsAvatar.transform.GetChild(i).gameObject.SetActive(false);
         }
@@ -51,6 +51,6 @@ public class MainCharacterPrint : MonoBehaviour
 
     public void DeleteLifeSprite()
     {
-        healPointsAvatar.transform.GetChild(Heal.characteLifes).gameObject.SetActive(true);
+        healPointsAvatar.transform.GetChild(Heal.characterLifes).gameObject.SetActive(true);
     }
 }
